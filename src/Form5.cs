@@ -95,12 +95,12 @@ namespace HayaIkuTose
 			this.pictureBox2.Invalidate();
 			this.Invalidate();
 
-			// The size is remembered per orientation: width for landscape, height for portrait, so
-			// LoadJpegImage and ImageRotate90 can reuse it.
+			// The size as set above is remembered per orientation: width for landscape, height for
+			// portrait, so LoadJpegImage and ImageRotate90 can reuse it. An empty window has none.
 			if( this.H_W_Rate >= 1.0d )
-				this.form1.Form5_SizeW = cSize.Width;
-			else
-				this.form1.Form5_SizeH = cSize.Height;
+				this.form1.Form5_SizeW = this.FormSizeW;
+			else if( this.labelNonImage.Visible == false )
+				this.form1.Form5_SizeH = this.FormSizeH;
 		}
 
 		protected override void OnPaint( PaintEventArgs e )
@@ -135,6 +135,8 @@ namespace HayaIkuTose
 			this.imgRect.Height = this.imgRect.Width;
 			this.imgRect.Width = tmp;
 
+			// Mono's libgdiplus aborts in RotateFlip on a 24bpp bitmap once drawn; a fresh copy rotates.
+			this.bitmap = new Bitmap( this.bitmap );
 			this.bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
 			// The width/height ratio inverts with the turn, and the form size is swapped to match
 			// before any remembered size is applied.
@@ -359,12 +361,14 @@ namespace HayaIkuTose
 			if( this.WheelMode == true )
 			{
 				// In wheel mode the Image is cleared so that PictureBox does not stretch the whole
-				// bitmap; imgRect is drawn here instead.
-				pictureBox2.Image = (Image)null;
+				// bitmap; imgRect is drawn here instead. Assigning Image invalidates the PictureBox,
+				// so it is assigned only when it changes.
+				if( pictureBox2.Image != null )
+					pictureBox2.Image = (Image)null;
 				e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 				e.Graphics.DrawImage( this.bitmap , imgRect);
 			}
-			else
+			else if( pictureBox2.Image != this.bitmap )
 			{
 				pictureBox2.Image =(Image)this.bitmap ;
 			}
@@ -528,8 +532,8 @@ namespace HayaIkuTose
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(292, 266);
-            this.Controls.Add(this.pictureBox2);
             this.Controls.Add(this.labelNonImage);
+            this.Controls.Add(this.pictureBox2);
             this.Cursor = System.Windows.Forms.Cursors.Cross;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
