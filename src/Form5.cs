@@ -127,8 +127,6 @@ namespace HayaIkuTose
 				// X comes from its distance to the old bottom edge, and its new Y from its old X.
 				P = new Point( (int)( Math.Round(( this.FormSizeW / 2 - this.imgRect.X ) / this.cE_R_Rate )) ,
 							   (int)( Math.Round(( this.FormSizeH / 2 - this.imgRect.Y ) / this.cE_R_Rate )) );
-				this.imgRect.X = - ( (int)( this.imgRect.Height - ( this.FormSizeH / 2d + P.Y * this.cE_R_Rate ) ) ) ;
-				this.imgRect.Y = (int)( this.FormSizeW / 2d - P.X * this.cE_R_Rate ) ;
 			}
 
 			int tmp = this.imgRect.Height;
@@ -167,6 +165,13 @@ namespace HayaIkuTose
 			{
 				this.FormSizeH = 227;
 				this.FormSizeW = (int)( this.H_W_Rate * this.FormSizeH ) ;
+			}
+
+			// The pixel goes to the centre of the window's new size, which a remembered size may set.
+			if( this.WheelMode == true )
+			{
+				this.imgRect.X = - ( (int)( this.imgRect.Width - ( this.FormSizeW / 2d + P.Y * this.cE_R_Rate ) ) ) ;
+				this.imgRect.Y = (int)( this.FormSizeH / 2d - P.X * this.cE_R_Rate ) ;
 			}
 
 			this.ClientSize = new Size( this.FormSizeW , this.FormSizeH );
