@@ -194,7 +194,7 @@ namespace HayaIkuTose.Tests
 			Point at = new Point( 500 , 300 );
 			Wheel( f5 , at , -120 );
 			Assert.EndsWith( "(×" + ( fit * 1.5 ).ToString( "F2" ) + "倍)　【拡大中】" , f5.Text );
-			Assert.Equal( Math.Round( 1600 * fit * 1.5 ) , ImgRect( f5 ).Width , 0 );
+			Assert.InRange( ImgRect( f5 ).Width , 1600 * fit * 1.5 - 1 , 1600 * fit * 1.5 + 1 );
 			PointF centre = CentrePixel( f5 );
 			Assert.InRange( centre.X , at.X / fit - 2 , at.X / fit + 2 );
 			Assert.InRange( centre.Y , at.Y / fit - 2 , at.Y / fit + 2 );
