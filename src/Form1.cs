@@ -36,9 +36,12 @@ namespace HayaIkuTose
 
 		public void LoadPicture( string filePathAndName )
 		{
-			// Mono の libgdiplus は描画済みの 24bpp ビットマップの RotateFlip で落ちるため、32bpp の複製を持つ
+			// Mono の libgdiplus は描画済みの 24bpp ビットマップの RotateFlip で落ちるため、32bpp の複製を持つ。前の画像は解放する
+			Image previous = this.pictureBox1.Image;
 			using( Image image = Image.FromFile( filePathAndName ) )
 				this.pictureBox1.Image = new Bitmap( image );
+			if( previous != null )
+				previous.Dispose();
 			this.ZoomFormOrientation = 0;
 
 			if( this.form5 != null && this.form5.IsDisposed == false )

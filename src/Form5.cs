@@ -133,8 +133,6 @@ namespace HayaIkuTose
 			this.imgRect.Height = this.imgRect.Width;
 			this.imgRect.Width = tmp;
 
-			// Mono's libgdiplus aborts in RotateFlip on a 24bpp bitmap once drawn; a fresh copy rotates.
-			this.bitmap = new Bitmap( this.bitmap );
 			this.bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
 			// The width/height ratio inverts with the turn, and the form size is swapped to match
 			// before any remembered size is applied.
@@ -184,7 +182,12 @@ namespace HayaIkuTose
 			Cursor currentCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
-			this.bitmap = new Bitmap( Form1filePathAndName );
+			// A 32bpp copy is kept: Mono's libgdiplus shows a 24bpp bitmap drawn 1:1 as nothing, and
+			// aborts in RotateFlip on one once drawn. The file is closed at once, and the previous
+			// image is released once this one is shown.
+			Bitmap previous = this.bitmap;
+			using( Image image = Image.FromFile( Form1filePathAndName ) )
+				this.bitmap = new Bitmap( image );
 
 			// Only the remainder mod 4 counts, as a number of clockwise quarter turns.
 			uint R2Lraw = ZoomFormOrientation % 4;
@@ -258,6 +261,8 @@ namespace HayaIkuTose
 			this.labelNonImage.Visible = false ;
 			this.pictureBox2.Size = new Size(this.FormSizeW , this.FormSizeH) ;
 			this.pictureBox2.Image =(Image)this.bitmap ;
+			if( previous != null )
+				previous.Dispose();
 			this.imgRect.Width = this.FormSizeW;
 			this.imgRect.Height = this.FormSizeH ;
 			this.imgRect.X = 0;

@@ -152,7 +152,18 @@ namespace HayaIkuTose.Tests
 			Assert.Equal( ( 231 - marker.Height ) / 2 , marker.Y );
 
 			// A small portrait picture opens 1:1: the empty window left no portrait size behind.
+			// The first picture is released in both windows.
+			Bitmap first = f5.bitmap;
+			Image firstPreview = Preview();
 			Drop( f5 , Jpeg( 300 , 400 ) );
+			Assert.Throws<ArgumentException>( () => first.Width );
+			Assert.Throws<ArgumentException>( () => firstPreview.Width );
+			using( Bitmap shot = new Bitmap( 1 , 1 ) )
+			using( Graphics g = Graphics.FromImage( shot ) )
+			{
+				g.CopyFromScreen( f5.pictureBox2.PointToScreen( new Point( 150 , 300 ) ) , Point.Empty , new Size( 1 , 1 ) );
+				Assert.True( shot.GetPixel( 0 , 0 ).B > 200 , "the 1:1 picture is drawn on screen" );
+			}
 			Assert.Equal( new Size( 300 , 400 ) , f5.ClientSize );
 			Assert.Equal( "画像ウィンドウ　(×1.00倍)" , f5.Text );
 		}
