@@ -190,9 +190,7 @@ namespace HayaIkuTose
 				this.bitmap = new Bitmap( image );
 
 			// Only the remainder mod 4 counts, as a number of clockwise quarter turns.
-			uint R2Lraw = ZoomFormOrientation % 4;
-			
-			switch ( R2Lraw )
+			switch ( ZoomFormOrientation % 4 )
 			{
 				case 1: this.bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone); break;
 				case 2: this.bitmap.RotateFlip(RotateFlipType.Rotate180FlipNone); break;
@@ -205,11 +203,8 @@ namespace HayaIkuTose
 			this.H_W_Rate = (double)W / (double)H;
 
 			// スクリーンサイズ取得
-			int DHeight ;
-			int DWidth ;
-			System.Drawing.Rectangle rc = Screen.PrimaryScreen.Bounds;
-			DHeight = rc.Height;
-			DWidth = Screen.PrimaryScreen.Bounds.Width;
+			int DHeight = Screen.PrimaryScreen.Bounds.Height;
+			int DWidth = Screen.PrimaryScreen.Bounds.Width;
 
 			// With no remembered size, the image is shown 1:1 unless it exceeds two thirds of the
 			// primary screen on its long side; then it is scaled down to that.
