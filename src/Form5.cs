@@ -57,12 +57,12 @@ namespace HayaIkuTose
 			// image's aspect ratio.
 			if( this.FormSizeH != cSize.Height )
 			{
-				this.FormSizeW = (int)( (double)this.FormSizeW * (double)cSize.Height / this.FormSizeH ) ;
+				this.FormSizeW = (int)( (double)this.FormSizeW * cSize.Height / this.FormSizeH ) ;
 				this.FormSizeH = cSize.Height;
 			}
 			else if( this.FormSizeW != cSize.Width )
 			{
-				this.FormSizeH = (int)( (double)this.FormSizeH * (double)cSize.Width / this.FormSizeW ) ;
+				this.FormSizeH = (int)( (double)this.FormSizeH * cSize.Width / this.FormSizeW ) ;
 				this.FormSizeW = cSize.Width;
 			}
 
@@ -88,7 +88,7 @@ namespace HayaIkuTose
             // image, bitmap would be null.
             if (this.WheelMode == false && this.labelNonImage.Visible == false)
             {
-                this.E_R_Rate = (double)this.FormSizeW / (double)this.bitmap.Width;
+                this.E_R_Rate = (double)this.FormSizeW / this.bitmap.Width;
                 this.cE_R_Rate = this.E_R_Rate; // cE_R_Rate は メッセージ表示用
             }
 
@@ -200,7 +200,7 @@ namespace HayaIkuTose
 
 			int H = this.bitmap.Height;
 			int W = this.bitmap.Width;
-			this.H_W_Rate = (double)W / (double)H;
+			this.H_W_Rate = (double)W / H;
 
 			// スクリーンサイズ取得
 			int DHeight = Screen.PrimaryScreen.Bounds.Height;
@@ -255,7 +255,7 @@ namespace HayaIkuTose
 
 			this.labelNonImage.Visible = false ;
 			this.pictureBox2.Size = new Size(this.FormSizeW , this.FormSizeH) ;
-			this.pictureBox2.Image =(Image)this.bitmap ;
+			this.pictureBox2.Image = this.bitmap ;
 			if( previous != null )
 				previous.Dispose();
 			this.imgRect.Width = this.FormSizeW;
@@ -369,13 +369,13 @@ namespace HayaIkuTose
 				// bitmap; imgRect is drawn here instead. Assigning Image invalidates the PictureBox,
 				// so it is assigned only when it changes.
 				if( pictureBox2.Image != null )
-					pictureBox2.Image = (Image)null;
+					pictureBox2.Image = null;
 				e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 				e.Graphics.DrawImage( this.bitmap , imgRect);
 			}
 			else if( pictureBox2.Image != this.bitmap )
 			{
-				pictureBox2.Image =(Image)this.bitmap ;
+				pictureBox2.Image = this.bitmap ;
 			}
 			panelAreaDraw();
 		}
