@@ -77,7 +77,7 @@ namespace HayaIkuTose
 			// of its left offset.
 			if( this.WheelMode == true && this.imgRect.Width < -this.imgRect.X + this.FormSizeW )
 			{
-				this.FormSizeW = this.imgRect.Width - -this.imgRect.X;
+				this.FormSizeW = this.imgRect.Width + this.imgRect.X;
 				this.FormSizeH = (int)( this.FormSizeW / this.H_W_Rate );
 			}
 
@@ -427,7 +427,7 @@ namespace HayaIkuTose
 				System.Drawing.Point pnt2 = new Point(e.X, e.Y);
 				pnt2 = pictureBox2.PointToScreen(pnt2);
 				
-				imgRect.X = imgRect.X + pnt2.X - pnt1.X; ;
+				imgRect.X = imgRect.X + pnt2.X - pnt1.X;
 				imgRect.Y = imgRect.Y + pnt2.Y - pnt1.Y;
 				
 				if( this.imgRect.X > 0 ) this.imgRect.X = 0 ;
